@@ -29,10 +29,11 @@ namespace XPatcherV2
                 Random randGen = new Random();
                 string tempMainFilePath = string.Format("{0}\\lnc{1}.tmp", myPath, randGen.Next(10000000, 2000000000));
                 File.Move(mainFileFullPath, tempMainFilePath);
-                File.Delete(tempMainFilePath);
+                try { File.Delete(tempMainFilePath); } catch (Exception) { }
             }
 
             File.Move(subFileFullPath, mainFileFullPath);
+            Process.Start(startInfo);
         }
 
         static void Main(string[] args)

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace XPatcherV2.Tests
@@ -9,7 +10,10 @@ namespace XPatcherV2.Tests
         {
             string dir = Directory.CreateTempSubdirectory().FullName + Path.DirectorySeparatorChar;
             foreach (string file in files)
-                File.WriteAllText(dir + file, file == "New_Launcher.exe" ? "new" : "old");
+            {
+                File.WriteAllText(dir + file, file == "New_Launcher.exe" ? "#!/bin/sh\ntouch $0.ran" : "old");
+                File.SetUnixFileMode(dir + file, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+            }
             Program.myPath = dir;
             Program.UpdateProcessForWindowsOS();
             return dir;
@@ -20,8 +24,8 @@ namespace XPatcherV2.Tests
         {
             foreach (string dir in new[] { Run("RiseOnlineLauncher.exe", "New_Launcher.exe"), Run("New_Launcher.exe") })
             {
-                Assert.Equal(new[] { dir + "RiseOnlineLauncher.exe" }, Directory.GetFiles(dir));
-                Assert.Equal("new", File.ReadAllText(dir + "RiseOnlineLauncher.exe"));
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(dir + "RiseOnlineLauncher.exe.ran"), 5000));
+                Assert.Equal(2, Directory.GetFiles(dir).Length);
             }
         }
 
