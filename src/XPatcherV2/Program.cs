@@ -7,14 +7,14 @@ namespace XPatcherV2
 {
     class Program
     {
-        private const string mainTagName = "RiseOnlineLauncher.exe";
-        private const string subTagName = "New_Launcher.exe";
+        private const string mainFileName = "RiseOnlineLauncher.exe";
+        private const string subFileName = "New_Launcher.exe";
         public static string myPath;
 
         public static void UpdateProcessForWindowsOS()
         {
-            string mainFileFullPath = string.Format("{0}{1}", myPath, mainTagName);
-            string subFileFullPath = string.Format("{0}{1}", myPath, subTagName);
+            string mainFileFullPath = string.Format("{0}{1}", myPath, mainFileName);
+            string subFileFullPath = string.Format("{0}{1}", myPath, subFileName);
 
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.FileName = mainFileFullPath;
